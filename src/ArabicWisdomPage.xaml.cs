@@ -163,8 +163,7 @@ namespace HekmatBalgha
 				App.CurrentArabicWisdomIndex--;
 				ShowWisomd (App.CurrentArabicWisdomIndex);
 
-				// Opacity is clamped to 1, so 100 fades back to fully visible.
-				await lblWisdom.FadeTo (100, 250);
+				await lblWisdom.FadeTo (1, 250);
 
 				// Flag is cleared only on normal completion; an exception before this leaves the
 				// button ignored for good.
@@ -183,7 +182,7 @@ namespace HekmatBalgha
 				App.CurrentArabicWisdomIndex++;
 				ShowWisomd (App.CurrentArabicWisdomIndex);
 				
-				await lblWisdom.FadeTo (100, 250);
+				await lblWisdom.FadeTo (1, 250);
 
 				nextInCall = false;
 			}

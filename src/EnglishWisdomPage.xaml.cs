@@ -203,7 +203,7 @@ namespace HekmatBalgha
 				// The shared App index is decremented before the call. ShowWisomd may then clamp
 				// it back to 0.
 				ShowWisomd(--App.CurrentEnglishWisdomIndex);
-				await lblWisdom.FadeTo(100, 250);
+				await lblWisdom.FadeTo(1, 250);
 				prevInCall = false;
 			}
 		}
@@ -216,7 +216,7 @@ namespace HekmatBalgha
 				// The shared App index is incremented before the call. ShowWisomd wraps it to 0
 				// once it passes the last saying.
 				ShowWisomd(++App.CurrentEnglishWisdomIndex);
-				await lblWisdom.FadeTo(100, 250);
+				await lblWisdom.FadeTo(1, 250);
 				nextInCall = false;
 			}
 		}

@@ -228,7 +228,7 @@ namespace HekmatBalgha
 
                 ShowWisomd(App.CurrentQuranPrayerIndex);
 
-                await lblWisdom.FadeTo(100, 250);
+                await lblWisdom.FadeTo(1, 250);
 
                 prevInCall = false;
             }
@@ -247,7 +247,7 @@ namespace HekmatBalgha
 
                 ShowWisomd(App.CurrentQuranPrayerIndex);
 
-                await lblWisdom.FadeTo(100, 250);
+                await lblWisdom.FadeTo(1, 250);
 
                 nextInCall = false;
             }
