@@ -29,14 +29,14 @@ namespace HekmatBalgha
 		{
 			InitializeComponent ();
 			PrepareUI ();
-			ShowWisomd (App.CurrentArabicWisdomIndex);
+			ShowWisdom (App.CurrentArabicWisdomIndex);
 		}
 
 		/// <summary>
 		/// Reloads and deserializes the whole bundled list on every call, then clamps the index:
 		/// past the end wraps to 0, below 0 also becomes 0.
 		/// </summary>
-		void ShowWisomd(int currentIndex)
+		void ShowWisdom(int currentIndex)
 		{
 			var assembly = typeof(ArabicWisdomPage).GetTypeInfo().Assembly;
 
@@ -161,7 +161,7 @@ namespace HekmatBalgha
 				// Index changes only after the fade-out completes, so the old text fades before
 				// the new text is set.
 				App.CurrentArabicWisdomIndex--;
-				ShowWisomd (App.CurrentArabicWisdomIndex);
+				ShowWisdom (App.CurrentArabicWisdomIndex);
 
 				await lblWisdom.FadeTo (1, 250);
 
@@ -180,7 +180,7 @@ namespace HekmatBalgha
 
 				// Incremented past the end here, then wrapped to 0 inside the display call.
 				App.CurrentArabicWisdomIndex++;
-				ShowWisomd (App.CurrentArabicWisdomIndex);
+				ShowWisdom (App.CurrentArabicWisdomIndex);
 				
 				await lblWisdom.FadeTo (1, 250);
 

@@ -22,12 +22,12 @@ namespace HekmatBalgha
 		public EnglishWisdomPage()
 		{
 			InitializeComponent();
-			// The labels and buttons are created here, so this call must come before ShowWisomd,
+			// The labels and buttons are created here, so this call must come before ShowWisdom,
 			// which writes to them.
 			PrepareUI();
-			ShowWisomd(App.CurrentEnglishWisdomIndex);
+			ShowWisdom(App.CurrentEnglishWisdomIndex);
 		}
-		private void ShowWisomd(int currentIndex)
+		private void ShowWisdom(int currentIndex)
 		{
 			var assembly = typeof(EnglishWisdomPage).GetTypeInfo().Assembly;
 			var stream =
@@ -200,9 +200,9 @@ namespace HekmatBalgha
 			{
 				prevInCall = true;
 				await lblWisdom.FadeTo(0, 250);
-				// The shared App index is decremented before the call. ShowWisomd may then clamp
+				// The shared App index is decremented before the call. ShowWisdom may then clamp
 				// it back to 0.
-				ShowWisomd(--App.CurrentEnglishWisdomIndex);
+				ShowWisdom(--App.CurrentEnglishWisdomIndex);
 				await lblWisdom.FadeTo(1, 250);
 				prevInCall = false;
 			}
@@ -213,9 +213,9 @@ namespace HekmatBalgha
 			{
 				nextInCall = true;
 				await lblWisdom.FadeTo(0, 250);
-				// The shared App index is incremented before the call. ShowWisomd wraps it to 0
+				// The shared App index is incremented before the call. ShowWisdom wraps it to 0
 				// once it passes the last saying.
-				ShowWisomd(++App.CurrentEnglishWisdomIndex);
+				ShowWisdom(++App.CurrentEnglishWisdomIndex);
 				await lblWisdom.FadeTo(1, 250);
 				nextInCall = false;
 			}

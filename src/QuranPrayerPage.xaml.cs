@@ -22,7 +22,7 @@ namespace HekmatBalgha
 
         /// <summary>
         /// InitializeComponent must run first so that stkMain exists. PrepareUI must then create
-        /// the labels before ShowWisomd writes to them.
+        /// the labels before ShowWisdom writes to them.
         /// </summary>
         public QuranPrayerPage()
         {
@@ -30,7 +30,7 @@ namespace HekmatBalgha
 
             PrepareUI();
 
-            ShowWisomd(App.CurrentQuranPrayerIndex);
+            ShowWisdom(App.CurrentQuranPrayerIndex);
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace HekmatBalgha
         /// at currentIndex. The resource name must match the assembly's default namespace plus the
         /// file name, or the stream cannot be opened.
         /// </summary>
-        void ShowWisomd(int currentIndex)
+        void ShowWisdom(int currentIndex)
         {
             using (StreamReader sr = new StreamReader(typeof(QuranPrayerPage).GetTypeInfo().Assembly.GetManifestResourceStream("HekmatBalgha.QuranPrayer.xml")))
             {
@@ -106,7 +106,7 @@ namespace HekmatBalgha
 
             grd.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
 
-            // The Text here is only placeholder content until ShowWisomd runs in the constructor.
+            // The Text here is only placeholder content until ShowWisdom runs in the constructor.
             lblWisdomIndex = new Label()
             {
                 Text = "( 10 )",
@@ -222,11 +222,11 @@ namespace HekmatBalgha
 
                 await lblWisdom.FadeTo(0, 250);
 
-                // The decrement can leave the index at -1. ShowWisomd then clamps it back to 0
+                // The decrement can leave the index at -1. ShowWisdom then clamps it back to 0
                 // before anything is read.
                 App.CurrentQuranPrayerIndex--;
 
-                ShowWisomd(App.CurrentQuranPrayerIndex);
+                ShowWisdom(App.CurrentQuranPrayerIndex);
 
                 await lblWisdom.FadeTo(1, 250);
 
@@ -242,10 +242,10 @@ namespace HekmatBalgha
 
                 await lblWisdom.FadeTo(0, 250);
 
-                // Past the last entry, ShowWisomd wraps the index back to 0.
+                // Past the last entry, ShowWisdom wraps the index back to 0.
                 App.CurrentQuranPrayerIndex++;
 
-                ShowWisomd(App.CurrentQuranPrayerIndex);
+                ShowWisdom(App.CurrentQuranPrayerIndex);
 
                 await lblWisdom.FadeTo(1, 250);
 
