@@ -170,7 +170,7 @@ namespace HekmatBalgha
 
             grd.Children.Add(grdButton, 0, 3);
 
-            Button btnNext = new Button()
+            btnNext = new Button()
             {
                 Text = "التالي",
                 TextColor = Color.White,
@@ -185,7 +185,7 @@ namespace HekmatBalgha
                 VerticalOptions = LayoutOptions.Center
             };
 
-            Button btnPrev = new Button()
+            btnPrev = new Button()
             {
                 Text = "السابق",
                 TextColor = Color.White,
