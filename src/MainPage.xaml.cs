@@ -180,7 +180,7 @@ namespace HekmatBalgha
             stkQuranPrayer.Children.Add(imgStkQuranPrayer);
             stkQuranPrayer.Children.Add(lblStkQuranPrayer);
             var quranPrayerGestureRecognizer = new TapGestureRecognizer();
-            quranPrayerGestureRecognizer.Tapped += QuranPrayerGestureRecognizer_Tapped; ;
+            quranPrayerGestureRecognizer.Tapped += QuranPrayerGestureRecognizer_Tapped;
             imgStkQuranPrayer.GestureRecognizers.Add(quranPrayerGestureRecognizer);
 
             // Children.Add takes column then row. Column 1 is the right-hand column, so Arabic
