@@ -203,7 +203,7 @@ namespace HekmatBalgha
         {
             QuranPrayerPage quranPrayerPage = new QuranPrayerPage();
             // A modal push needs no NavigationPage wrapper and shows no navigation bar. Each tap
-            // builds a new page instance, so no state carries over between visits.
+            // builds a new page instance; the place in the list carries over in App's static index.
             await Navigation.PushModalAsync(quranPrayerPage);
         }
 
